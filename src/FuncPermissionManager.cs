@@ -52,9 +52,9 @@ namespace PermissionManager
         {
             // The file holds Base64 text of UTF-8 JSON; a malformed file throws FormatException
             // from FromBase64String, and a missing file throws before anything is cached.
-            string strCabinetSolusationconfig = System.IO.File.ReadAllText(ApplicationConstants.CabinetSolutionPath);
-            strCabinetSolusationconfig = Encoding.UTF8.GetString(Convert.FromBase64String(strCabinetSolusationconfig));
-            _cabinetSolutionConfig = JsonConvert.DeserializeObject<List<CabinetConfigModel>>(strCabinetSolusationconfig);
+            string strCabinetSolutionConfig = System.IO.File.ReadAllText(ApplicationConstants.CabinetSolutionPath);
+            strCabinetSolutionConfig = Encoding.UTF8.GetString(Convert.FromBase64String(strCabinetSolutionConfig));
+            _cabinetSolutionConfig = JsonConvert.DeserializeObject<List<CabinetConfigModel>>(strCabinetSolutionConfig);
             // Null when no entry matches the cabinet type; that null is returned to the caller
             // rather than an empty list.
             _cabinetSolutions = _cabinetSolutionConfig.FirstOrDefault(r => r.CabinetType == cabinetType)?.CabinetSolution;
@@ -82,9 +82,9 @@ namespace PermissionManager
         /// </summary>
         public List<CabinetSolutionConfigModel> GetCabinetALLSolutionByConfig(Common.Public.Enums.CabinetType cabinetType)
         {
-            string strCabinetSolusationconfig = System.IO.File.ReadAllText(ApplicationConstants.CabinetSolutionPath);
-            strCabinetSolusationconfig = Encoding.UTF8.GetString(Convert.FromBase64String(strCabinetSolusationconfig));
-            _cabinetSolutionConfig = JsonConvert.DeserializeObject<List<CabinetConfigModel>>(strCabinetSolusationconfig);
+            string strCabinetSolutionConfig = System.IO.File.ReadAllText(ApplicationConstants.CabinetSolutionPath);
+            strCabinetSolutionConfig = Encoding.UTF8.GetString(Convert.FromBase64String(strCabinetSolutionConfig));
+            _cabinetSolutionConfig = JsonConvert.DeserializeObject<List<CabinetConfigModel>>(strCabinetSolutionConfig);
             _cabinetSolutions = _cabinetSolutionConfig.FirstOrDefault(r => r.CabinetType == cabinetType)?.CabinetSolution;
 
             return _cabinetSolutions;
