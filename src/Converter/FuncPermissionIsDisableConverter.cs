@@ -14,8 +14,8 @@ namespace PermissionManager.Converter
         {
             // Accepts either the enum or its name as a string; a null value or an unknown name
             // throws.
-            Enum.FunctionItemType myVal = (Enum.FunctionItemType)System.Enum.Parse(typeof(Enum.FunctionItemType), value.ToString());
-            return FuncPermissionManager.Instance.GetFuncPermissionIsDisable(myVal);
+            Enum.FunctionItemType funcName = (Enum.FunctionItemType)System.Enum.Parse(typeof(Enum.FunctionItemType), value.ToString());
+            return FuncPermissionManager.Instance.GetFuncPermissionIsDisable(funcName);
         }
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {

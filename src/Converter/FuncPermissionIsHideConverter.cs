@@ -15,8 +15,8 @@ namespace PermissionManager.Converter
         {
             // Parses by name, so the binding may supply a string parameterless value such as
             // "CabinetSave".
-            Enum.FunctionItemType myVal = (Enum.FunctionItemType)System.Enum.Parse(typeof(Enum.FunctionItemType), value.ToString());
-            if (FuncPermissionManager.Instance.GetFuncPermissionIsHide(myVal))
+            Enum.FunctionItemType funcName = (Enum.FunctionItemType)System.Enum.Parse(typeof(Enum.FunctionItemType), value.ToString());
+            if (FuncPermissionManager.Instance.GetFuncPermissionIsHide(funcName))
             {
                 return Visibility.Collapsed;
             }
