@@ -13,7 +13,7 @@ namespace PermissionManager.Converter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Parses by name, so the binding may supply a string parameterless value such as
+            // Parses by name, so the binding may supply a string value such as
             // "CabinetSave".
             Enum.FunctionItemType funcName = (Enum.FunctionItemType)System.Enum.Parse(typeof(Enum.FunctionItemType), value.ToString());
             if (FuncPermissionManager.Instance.GetFuncPermissionIsHide(funcName))
