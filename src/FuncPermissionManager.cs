@@ -244,9 +244,9 @@ namespace PermissionManager
         /// </summary>
         /// <param name="funcName"></param>
         /// <param name="isEnable">是否可用?</param>
-        /// <param name="isHiden">是否显示?</param>
+        /// <param name="isHidden">是否隐藏?</param>
         /// <returns>找到权限匹配的功能:true;没找到:false;</returns>
-        private bool SetFuncPermissionEnableAndHiden(Enum.FunctionItemType funcName, bool isEnable = false, bool isHiden = false)
+        private bool SetFuncPermissionEnableAndHidden(Enum.FunctionItemType funcName, bool isEnable = false, bool isHidden = false)
         {
             if (this.CurrentRole == null)
             {
@@ -259,7 +259,7 @@ namespace PermissionManager
                 if (this.CurrentRole.Functions[i].FunctionName == funcName)
                 {
                     this.CurrentRole.Functions[i].IsEnabled = isEnable;
-                    this.CurrentRole.Functions[i].IsHidden = isHiden;
+                    this.CurrentRole.Functions[i].IsHidden = isHidden;
                     return true;
                 }
             }
