@@ -182,8 +182,7 @@ namespace PermissionManager
             {
                 return Common.Public.Enums.CabDebuggEffectsPermissionsEnum.NoValue;
             }
-            var cabinetSolutionConfigModel = tempCabinetSolutionConfig.FirstOrDefault(r => r.CabinetSolutionTypeId == cabinetSolutionId);
-            return cabinetSolutionConfigModel?.CabinetSolutionDebuggEffects ?? Common.Public.Enums.CabDebuggEffectsPermissionsEnum.NoValue;
+            return tempCabinetSolutionConfig.FirstOrDefault(r => r.CabinetSolutionTypeId == cabinetSolutionId)?.CabinetSolutionDebuggEffects ?? Common.Public.Enums.CabDebuggEffectsPermissionsEnum.NoValue;
 
 
         }
